@@ -1,0 +1,12 @@
+/// <summary>
+/// Implementers must handle every callback, including failure, which comes with an error string.
+/// </summary>
+public interface ITapjoyEvent
+{
+    void SendEventSucceeded(TapjoyEvent tapjoyEvent, bool contentIsAvailable);
+    void SendEventFailed(TapjoyEvent tapjoyEvent, string error);
+    void ContentIsReady(TapjoyEvent tapjoyEvent, int status);
+    void ContentDidAppear(TapjoyEvent tapjoyEvent);
+    void ContentDidDisappear(TapjoyEvent tapjoyEvent);
+    void DidRequestAction(TapjoyEvent tapjoyEvent, TapjoyEventRequest tapjoyEventRequest);
+}

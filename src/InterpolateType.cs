@@ -1,0 +1,9 @@
+/// <summary>
+/// Byte-backed, and LINE is 0, so LINE is the default.
+/// </summary>
+public enum InterpolateType : byte
+{
+    LINE,
+    SPHERE,
+    MOVETOWARD
+}

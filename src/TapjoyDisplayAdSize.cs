@@ -1,0 +1,16 @@
+using System;
+using System.ComponentModel;
+using Type = System.Type;
+
+public enum TapjoyDisplayAdSize
+{
+    /// <summary>
+    /// Description holds the size as text, for example "320x50" for SIZE_320X50.
+    /// </summary>
+    [Description("320x50")]
+    SIZE_320X50,
+    [Description("640x100")]
+    SIZE_640X100,
+    [Description("768x90")]
+    SIZE_768X90
+}
