@@ -1,5 +1,4 @@
 using UnityEngine;
-using Constants;
 using Algorithms;
 
 public class EntityBallistae : EntityRotatedDefender3D {

@@ -11,7 +11,7 @@ public class Gifts : MonoBehaviour {
 	[Tooltip("Возможные варианты подарков. Если это ресурс, то в процентах. Иначе в штуках.")]
 	public ItemType[] giftSettings;
 	public static int newItemsCount;
-	public static event Action<int> NewLogsCountChangedEvent;
+	public static event Action<int> NewLogsCountChangedEvent=delegate{};
 
 	void Awake(){
 		if(instance==null)

@@ -1,0 +1,6 @@
+public class Profile {
+	/// <summary>
+	/// The player's own id.
+	/// </summary>
+	public static string UserId;
+}

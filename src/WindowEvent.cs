@@ -1,0 +1,6 @@
+public enum WindowEvent
+{
+	INSTANT,
+	SPEEDUP,
+	BUY_CONFIRM
+}

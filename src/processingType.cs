@@ -1,0 +1,5 @@
+public enum processingType : byte
+{
+	NONE,
+	REINFORCE
+}
