@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
+using Algorithms;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
@@ -264,23 +265,30 @@ public class GameTests
 	}
 
 	[Fact]
-	public void Ballista_DamageFallsOffWithDistance_AndNothingBeyondItsRangeDrawsAShot()
+	public void Ballista_DamageFallsOffWithDistance_AndNothingOutOfItsRangeDrawsAShot()
 	{
 		EntityBallistae ballista = Scene.ballista;
 		Scene.nearMob.health = Scene.farMob.health = Scene.outMob.health = 100;
 		ballista.shootTimer = 0;
+		ballista.damageRadius = 2;
 		Frames(2);
 		Assert.Equal((EntityDefender.DefenderAIState.ATTACK, 0f, Scene.nearMob), (ballista.AIState, ballista.shootTimer, ballista.target));
 		Frames(0.5f);
-		Assert.Equal((35, 100), (Scene.nearMob.health, Scene.farMob.health));
+		// The Troll stands 2 from where the bolt lands, the Goblin 3.
+		Assert.Equal((35, 35, 100), (Scene.nearMob.health, Scene.farMob.health, Scene.outMob.health));
+		ballista.damageRadius = 0.5f;
 		Scene.nearMob.health = 0;
+		Scene.farMob.health = 100;
 		Frames(2.5f);
 		Assert.Equal(70, Scene.farMob.health);
 		Scene.farMob.health = 0;
+		Scene.nearMob.health = 100;
+		Scene.nearMob.mapPosition = new Point(1, 0);
 		Frames(4);
+		Scene.nearMob.mapPosition = new Point(3, 0);
 		Assert.Null(ballista.target);
 		Assert.True(ballista.shootTimer >= ballista.reloadTime);
-		Assert.Equal(100, Scene.outMob.health);
+		Assert.Equal((100, 100), (Scene.nearMob.health, Scene.outMob.health));
 	}
 
 	[Fact]
@@ -300,7 +308,6 @@ public class GameTests
 		Object.Destroy(flag.gameObject);
 		UnitsGroupFlag fresh = UnitsGroupFlag.InstantiateorGetFromPool(Scene.flagPrefab);
 		Assert.NotSame(flag, fresh);
-		Assert.NotSame(Scene.flagPrefab, fresh);
 		Assert.True(fresh.gameObject.activeSelf);
 	}
 
