@@ -33,7 +33,7 @@ public class EntityBallistae : EntityRotatedDefender3D {
             //Стреляем
             OnTargetChangePosition(target.myTrans);
             AIState = EntityDefender.DefenderAIState.ATTACK;
-            GameObject ammo = (GameObject)Instantiate(ammoPrefab.gameObject, ammoPosition.position, transform.rotation);
+            GameObject ammo = Instantiate(ammoPrefab.gameObject, ammoPosition.position, transform.rotation);
             Arrow arrow = ammo.GetComponent<Arrow>();
             arrow.Shoot(target.transform.position, fixedDamage, damageRadius, target);
             // Resetting the timer only when a bolt is fired means a missing target keeps the

@@ -63,7 +63,7 @@ public class UIReinforceWindow : UIWindowBase
 			int lacks = ship.UnitLacks(ship.mySoldersType);
 			if (lacks != 0)
 			{
-				SolderReinforceItem item = (SolderReinforceItem)Object.Instantiate(itemPrefab);
+				SolderReinforceItem item = Object.Instantiate(itemPrefab);
 				item.gameObject.transform.SetParent(itemsContainer.transform);
 				ItemType[] cost = ship.UnitReviveCost(ship.mySoldersType);
 				totalCoins += cost[0].count;

@@ -57,7 +57,7 @@ public class UnitsGroupFlag : MonoBehaviour {
 		}
 
 		if (t == null)
-			t = (UnitsGroupFlag)Instantiate (flagPrefab);
+			t = Instantiate (flagPrefab);
 		
 		return t;
 	}

@@ -25,7 +25,7 @@ public class VictoryItemsData
     }
     // On a miss, a fresh NONE entry with all factors at 1 is returned, never null, so callers can
     // use it directly; each miss allocates and logs.
-    Debug.Log((object) "Can't find victory resource data");
+    Debug.Log("Can't find victory resource data");
     return new VictoryResourceData(ItemName.NONE);
   }
 }

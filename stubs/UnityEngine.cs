@@ -48,13 +48,13 @@ namespace UnityEngine
 		public static bool operator ==(Object a, Object b) => ReferenceEquals(Live(a), Live(b));
 		public static bool operator !=(Object a, Object b) => !(a == b);
 
-		public static Object Instantiate(Object original)
+		public static T Instantiate<T>(T original) where T : Object
 		{
 			Transform t = Root(original).transform;
 			return Instantiate(original, t.position, t.rotation);
 		}
 
-		public static Object Instantiate(Object original, Vector3 position, Quaternion rotation)
+		public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object
 		{
 			var copies = new Dictionary<object, object>(ReferenceEqualityComparer.Instance);
 			GameObject copy = Copy(Root(original), copies);
@@ -67,7 +67,7 @@ namespace UnityEngine
 						if (f.GetValue(c) is Object v && copies.TryGetValue(v, out object mine))
 							f.SetValue(c, mine);
 			foreach (Component c in all) c.Wake();
-			return (Object)copies[original];
+			return (T)copies[original];
 		}
 
 		static GameObject Root(Object o) => o as GameObject ?? ((Component)o).gameObject;
