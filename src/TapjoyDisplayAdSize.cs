@@ -1,6 +1,4 @@
-using System;
 using System.ComponentModel;
-using Type = System.Type;
 
 public enum TapjoyDisplayAdSize
 {

@@ -1,6 +1,3 @@
-using System;
-using Type = System.Type;
-
 /// <summary>
 /// OFFERWALL is 0, so an unset field means the offer wall.
 /// </summary>
