@@ -174,6 +174,8 @@ public static class Program
 		Gifts.GiftsLoaded("shop,1:50|bob,0");
 		Gifts.Recieve(Gifts.getGifts().First(g => g.got == giftMode.ADMIN));
 		Console.WriteLine("gifts: " + Gifts.Serialize());
+		Gifts.DeSerialize();
+		Console.WriteLine("restored: " + string.Join(", ", Gifts.getGifts().Select(g => g.reciever + " " + g.name + " " + g.count + " " + g.got)));
 		Console.WriteLine("new gifts: " + Gifts.newItemsCount + "; items: wood " + Scene.wood.count + ", coins " + Scene.coins.count);
 
 		UIReinforceWindow.Show(false);

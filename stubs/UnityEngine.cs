@@ -1,5 +1,5 @@
 // Stand-in for the Unity engine, the host that runs the game's scripts: objects, components, their
-// Awake/OnEnable/OnDisable/Update calls, coroutines and cloning, with only what the scripts call.
+// Awake/OnEnable/Update calls, coroutines and cloning, with only what the scripts call.
 // Host is the engine's own frame loop, not a Unity API.
 using System;
 using System.Collections;
@@ -155,8 +155,7 @@ namespace UnityEngine
 			activeSelf = value;
 			if (was == activeInHierarchy) return;
 			if (!value) Host.routines.RemoveAll(r => before.Contains(r.owner));
-			foreach (MonoBehaviour b in value ? GetComponentsInChildren<MonoBehaviour>(false) : before)
-				b.Call(value ? "OnEnable" : "OnDisable");
+			else foreach (MonoBehaviour b in GetComponentsInChildren<MonoBehaviour>(false)) b.Call("OnEnable");
 		}
 	}
 

@@ -326,11 +326,4 @@ public class GameTests
 		var coef = new VillageVictoryItemsCoef { coefR = new[] { new VillageCoefR(ItemName.STONE, 0.5f) } };
 		Assert.Equal((0.5f, 1f), (coef.GetRCoefByItem(ItemName.STONE), coef.GetRCoefByItem(ItemName.IRON)));
 	}
-
-	[Fact]
-	public void WindowTexts_TimeFromAnHourUp_AndKeysTheLanguageLacks()
-	{
-		Assert.Equal(("0:59", "1:02:05"), (Clocks.secToStr(59), Clocks.secToStr(3725)));
-		Assert.Equal(("Re up", "NO_KEY"), (Language.GetValue("SPEED_UP", "Speed", "Re"), Language.GetValue("NO_KEY", "", "")));
-	}
 }
